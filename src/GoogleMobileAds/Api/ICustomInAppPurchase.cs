@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api {
+	public interface ICustomInAppPurchase {
+		string ProductId { get; }
+
+		/// <summary>
+		/// Reports how the purchase of ProductId ended, as a PurchaseResolutionType.
+		/// </summary>
+		void RecordResolution(PurchaseResolutionType resolution);
+	};
+}

@@ -1,0 +1,11 @@
+#if UNITY_ANDROID 
+#endif
+
+
+namespace GoogleMobileAds.Api {
+	public interface IInAppPurchaseResult {
+		string ProductId { get; }
+
+		void FinishPurchase();
+	}
+}
