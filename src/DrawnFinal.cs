@@ -129,10 +129,12 @@ public class DrawnFinal : MonoBehaviour {
 	}
 	private void OnMouseDown()
 	{
+		check = checkActive();
 	}
 	
 	private void OnMouseUp()
 	{
+		check = false;
 	}
 	
 	void Update () {

@@ -13,7 +13,7 @@ public class SoundBackground : MonoBehaviour
 
     void Start()
     {
-        if (PlayerPrefs.GetInt("Sound") == 0)
+        if (PlayerPrefs.GetInt("Sound") == 0 && PlayerPrefs.GetInt("Music") == 0)
         {
             if (source != null)
             {
@@ -24,9 +24,10 @@ public class SoundBackground : MonoBehaviour
 	
 	void Update ()
 	{
-        // "Sound" 0 means on, and an unset key reads as 0. checkPlay makes Play and Pause fire
-        // once per change, not every frame.
-        if (PlayerPrefs.GetInt("Sound") == 0)
+        // "Sound" and "Music" 0 mean on, and an unset key reads as 0: the music plays while both
+        // are on and pauses when either is off. checkPlay makes Play and Pause fire once per
+        // change, not every frame.
+        if (PlayerPrefs.GetInt("Sound") == 0 && PlayerPrefs.GetInt("Music") == 0)
         {
             if (checkPlay == false)
             {
@@ -37,7 +38,7 @@ public class SoundBackground : MonoBehaviour
                 checkPlay = true;
             }
         }
-        if(PlayerPrefs.GetInt("Sound") == 1)
+        if(PlayerPrefs.GetInt("Sound") == 1 || PlayerPrefs.GetInt("Music") == 1)
         {
             if (checkPlay == true)
             {

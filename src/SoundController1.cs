@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Toggles "Sound" or "Music", depending on the music field. 0 means on, and a missing key reads as
-/// 0, so both start on.
+/// 0, so both start on. SoundBackground's music plays only while both are on.
 /// </summary>
 public class SoundController1 : MonoBehaviour
 {
@@ -16,8 +16,8 @@ public class SoundController1 : MonoBehaviour
             if (PlayerPrefs.GetInt("Sound") == 0)
             {
                 GetComponent<SpriteRenderer>().sprite = on;
-                // Only the sound toggle mutes the whole listener. The music toggle just stores its
-                // flag and swaps the sprite.
+                // Only the sound toggle mutes the whole listener. The music toggle stores its flag,
+                // which SoundBackground reads, and swaps the sprite.
                 AudioListener.volume = 1;
             }
             else

@@ -14,9 +14,9 @@ public class TermsOfUse : MonoBehaviour {
 	}
 	void OnMouseUpAsButton()
 	{
-		// The ok button loads Intro; any other button opens url.
+		// The ok button records the acceptance and loads Intro; any other button opens url.
 		if (ok) {
-
+				PlayerPrefs.SetInt("CheckTermsOfUse", 1);
 				Application.LoadLevel("Intro");
 			}
 		else 
