@@ -123,8 +123,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in objects.ToList())
-				g.destroyed = true;
-			objects.Clear();
+				Gone(g);
 			destroying.Clear();
 			invokes.Clear();
 			level = openedURL = null;
