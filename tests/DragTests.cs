@@ -60,7 +60,7 @@ public class DragTests : Scene
 	}
 
 	[Fact]
-	public void EveryThirdTriggerShowsTheTargetImageAndSendsTheItemHome()
+	public void EveryThirdTriggerShowsTheTargetImage()
 	{
 		GameObject target = Ob("target");
 		target.AddComponent<SpriteRenderer>();

@@ -18,11 +18,7 @@ namespace UnityEngine
 			set { localPosition = up == null ? value : value - up.position; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		// Setting the parent keeps the world position.
 		public Transform parent
