@@ -46,22 +46,24 @@ namespace UnityEngine
 					b.Call("Start", null);
 				}
 			foreach (MonoBehaviour b in live)
-				if (Runs(b))
+				if (Runs(b) && b.started)
 					b.Call("Update", null);
 			foreach (Timer t in invokes.ToList())
 			{
 				if (t.target == null || t.routine != null && !t.target.gameObject.activeInHierarchy)
 					invokes.Remove(t);
-				else if (t.routine != null ? t.frame < frames && Time.time >= t.due : Time.time >= t.due)
+				else if (t.routine != null)
 				{
-					if (t.routine != null)
+					if (t.frame < frames && Time.time >= t.due)
 						Step(t);
-					else if (t.rate > 0)
+				}
+				else if (Time.time >= t.due)
+				{
+					if (t.rate > 0)
 						t.due += t.rate;
 					else
 						invokes.Remove(t);
-					if (t.routine == null)
-						t.target.Call(t.method, null);
+					t.target.Call(t.method, null);
 				}
 			}
 			foreach (GameObject g in destroying.ToList())
