@@ -10,9 +10,9 @@ public class Demo : MonoBehaviour
     void Start ()
     {
         StartCoroutine("demo1");
-        // Loads Man1 in the background but holds activation; progress stops at 0.9 until demo1
-        // releases it after 3 s.
-        abc = Application.LoadLevelAsync("Man1");
+        // Loads the Man level that Next saved in Scene in the background but holds activation;
+        // progress stops at 0.9 until demo1 releases it after 3 s.
+        abc = Application.LoadLevelAsync("Man" + PlayerPrefs.GetInt("Scene", 1));
         abc.allowSceneActivation = false;
         
     }

@@ -14,6 +14,9 @@ public class EraseController : CanEraseable
 
 	public override bool Check_bool()
 	{
+		// Each press starts its stroke where the pointer is.
+		if (Input.GetMouseButtonDown(0))
+			setCanClear(canClear);
 		return Input.GetMouseButton(0);
 	}
 

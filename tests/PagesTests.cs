@@ -70,15 +70,16 @@ public class PagesTests : Scene
 	}
 
 	[Fact]
-	public void LoadingLetsManOneInAfterThreeSecondsAndConfigCharLasts()
+	public void LoadingLetsTheSavedSceneInAfterThreeSecondsAndConfigCharLasts()
 	{
+		PlayerPrefs.SetInt("Scene", 4);
 		Ob("demo").AddComponent<Demo>();
 		GameObject config = Ob("config");
 		config.AddComponent<ConfigChar>();
 		Run(2.9f);
 		Assert.Equal("", Application.loadedLevelName);
 		Run(0.2f);
-		Assert.Equal("Man1", Application.loadedLevelName);
+		Assert.Equal("Man4", Application.loadedLevelName);
 		Assert.True(GameObject.Find("demo") == null);
 		Assert.False(config == null);
 	}

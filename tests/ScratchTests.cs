@@ -57,6 +57,29 @@ public class ScratchTests : Scene
 		Assert.Equal(cover.GetPixel(5, 5), Pixel(e, 5, 5));
 	}
 
+	// Two short presses on a 200 x 200 picture with R 10: near texture pixels (160,155) and (160,45).
+	[Fact]
+	public void EachPressStrokesFromWhereThePointerIs()
+	{
+		Cam();
+		EraseController e = Scratch(Tex(200, 200, Color.white), null);
+		e.R = 10;
+		e.canClear = true;
+		foreach (float y in new[] { 0.6f, -0.5f })
+		{
+			PointAt(0.65f, y);
+			Host.Press(0);
+			Host.Frame(0.02f);
+			PointAt(0.65f, y + 0.05f);
+			Host.Frame(0.02f);
+			Host.Release(0);
+			Host.Frame(0.02f);
+		}
+		Assert.NotEqual(Color.white, Pixel(e, 160, 160));
+		Assert.Equal(Color.white, Pixel(e, 80, 80));
+		Assert.Equal(Color.white, Pixel(e, 155, 100));
+	}
+
 	[Fact]
 	public void ClearEndsBelowFivePercentOfSamplesLeftAndFillWhenEverySampleMatches()
 	{
