@@ -38,6 +38,7 @@ public class ButtonController : MonoBehaviour
     private int a;
     private int dem;
     static byte[] bytes;
+    private Texture2D shot;
     public RenderTexture rt;
     public GameObject nextHelp;
     public bool noScale;
@@ -218,7 +219,15 @@ public class ButtonController : MonoBehaviour
     void PlayEffect()
     {
         nextButton.SetActive(true);
-        GameObject.FindGameObjectWithTag("Cam").SetActive(true);
+        // The Cam object is hidden until now, and the tag lookup finds active objects only.
+        foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+        {
+            if (g.tag == "Cam")
+            {
+                g.SetActive(true);
+                break;
+            }
+        }
     }
     
     void ShowEffect()
@@ -250,7 +259,10 @@ public class ButtonController : MonoBehaviour
         c.targetTexture = rt;
         c.Render();
         RenderTexture.active = rt;
+        // The previous capture's texture is no longer shown; free it before making the next.
+        Destroy(shot);
         Texture2D t = new Texture2D(rt.width, rt.height, TextureFormat.ARGB32, false);
+        shot = t;
         t.ReadPixels(new Rect(0, 0, t.width, t.height), 0, 0);
         t.Apply();
         if (PlayerPrefs.GetInt("Sound") == 0)
@@ -279,9 +291,8 @@ public class ButtonController : MonoBehaviour
         {
             obOpen.SetActive(true);
         }
-        // File name uses a 12-hour clock without AM/PM, so two saves twelve hours apart on the
-        // same date share a name and the later overwrites the earlier.
-        string filename = "/mnt/sdcard/FASHION DOLL MAKEOVER_" + System.DateTime.Now.ToString("hhmmssMMddyyyy");
+        // File name uses a 24-hour clock, so saves twelve hours apart on the same date keep apart.
+        string filename = "/mnt/sdcard/FASHION DOLL MAKEOVER_" + System.DateTime.Now.ToString("HHmmssMMddyyyy");
         System.IO.File.WriteAllBytes(filename+".png", bytes);
     }
 

@@ -81,7 +81,7 @@ public abstract class CanEraseable : MonoBehaviour
         Vector3 hitPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);//cho biến hitPost =vị triSS trong thế giơi'
         if (pen != null)
             hitPos = pen.transform.position;
-        hitPos = hitPos - transform.position;
+        hitPos = hitPos - transform.position + adjust;
 
         int realX = (int)(hitPos.x * 100) + eraseTex.width / 2 - R / 2;
 
@@ -98,7 +98,7 @@ public abstract class CanEraseable : MonoBehaviour
         Vector3 hitPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);//cho biến hitPost =vị triSS trong thế giơi'
         if (pen != null)
             hitPos = pen.transform.position;
-        hitPos = hitPos - transform.position;
+        hitPos = hitPos - transform.position + adjust;
 
         int realX = (int)(hitPos.x * 100) + eraseTex.width / 2 - R / 2;
 
@@ -168,7 +168,7 @@ public abstract class CanEraseable : MonoBehaviour
 
                     float dist = (tempPos - NearestPointStrict(from, to, tempPos)).sqrMagnitude;
                     // Uses (R+1)² so the edge pixel ring is included for a smoother border.
-                    if (dist > r12)// ignore the pixels outside the drawed line
+                    if (!(dist <= r12))// ignore the pixels outside the drawed line, and all (NaN) for a zero-length stroke
                     {
                         continue;
                     }

@@ -93,7 +93,7 @@ public class DrawnFinal : MonoBehaviour {
 	public void setCanClear(bool bo)
 	{
 		Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		pos -= this.transform.position;
+		pos = pos - this.transform.position + adjust;
 		// Converts world offset to pixels assuming 100 pixels per unit and a centered pivot, e.g.
 		// x 0.5 on a 512-wide texture with R 30 gives 50+256-15 = 291.
 		int px = (int)(pos.x * 100)+eraseTex.width/2 - R /2;
@@ -105,7 +105,7 @@ public class DrawnFinal : MonoBehaviour {
 	public void setCanFill(bool bo)
 	{
 		Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		pos -= this.transform.position;
+		pos = pos - this.transform.position + adjust;
 		int px = (int)(pos.x * 100)+eraseTex.width/2 - R /2;
 		int py = (int)(pos.y * 100)+eraseTex.height/2 - R /2;
 		from.x = px;
@@ -155,10 +155,11 @@ public class DrawnFinal : MonoBehaviour {
 			pos -= transform.position;
 			int px = (int)(pos.x * 100) + eraseTex.width / 2 - (int)R / 2;
 			int py = (int)(pos.y * 100) + eraseTex.height / 2 - (int)R / 2;
-			// Clamps the stamp so it does not run past the right or top edge; a pointer left of or
-			// below the texture can still go out of range.
-			int rx = Mathf.Clamp (muc.width, 0, eraseTex.width - px);
-			int ry = Mathf.Clamp (muc.height, 0, eraseTex.height - py);
+			// Clamps the stamp so it does not run past any edge; a pointer off the texture stamps nothing.
+			px = Mathf.Clamp (px, 0, eraseTex.width);
+			py = Mathf.Clamp (py, 0, eraseTex.height);
+			int rx = Mathf.Clamp (muc.width, 0, Mathf.Min (eraseTex.width - px, 2 * px));
+			int ry = Mathf.Clamp (muc.height, 0, Mathf.Min (eraseTex.height - py, 2 * py));
 			Debug.Log (rx + "," + ry);
 			Color[] r = muc.GetPixels (0, 0, rx, ry, 0);
 			Color[] currColor = eraseTex.GetPixels (px - rx / 2, py - ry / 2, rx, ry, 0);
@@ -351,8 +352,10 @@ public class DrawnFinal : MonoBehaviour {
 	static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point)
 	{
 		Vector2 fullDirection = lineEnd - lineStart;
+		// When from equals to, Normalize would divide by zero; the stroke is then a round dot.
+		if (fullDirection.sqrMagnitude == 0)
+			return lineStart;
 		Vector2 lineDirection = Normalize(fullDirection);
-		// When from equals to, the direction is zero and Normalize divides by zero, producing NaN.
 		float closestPoint = Vector2.Dot(point - lineStart, lineDirection) / Vector2.Dot(lineDirection, lineDirection);
 		// Clamping to the segment length makes ends round instead of extending the line.
 		return lineStart + Mathf.Clamp( closestPoint, 0.0f, fullDirection.magnitude ) * lineDirection;

@@ -56,6 +56,7 @@ public class PaintingTests : Scene
 		Assert.Equal(Color.white, Pixel(d, 40, 50));
 		d.thing2Checks[0].SetActive(true);
 		Stroke(d, 20, 80);
+		Assert.Equal(Color.white, Pixel(d, 12, 41));
 		Assert.Equal(pen.cl, Pixel(d, 40, 50));
 		Assert.Equal(pen.cl, Pixel(d, 70, 50));
 		Assert.Equal(Color.white, Pixel(d, 40, 70));
@@ -104,6 +105,9 @@ public class PaintingTests : Scene
 		At(20, 50, 0);
 		Assert.Equal(Blue, Pixel(d, 17, 50));
 		Assert.Equal(Color.white, Pixel(d, 22, 50));
+		At(2, 50, 0);
+		At(120, 50, 0);
+		Assert.Equal(Blue, Pixel(d, 0, 50));
 	}
 
 	[Fact]

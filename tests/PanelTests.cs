@@ -76,7 +76,9 @@ public class PanelTests : Scene
 	{
 		GameObject banh = Ob("banh"), next = Ob("next");
 		banh.tag = "Banh";
-		Ob("cam").tag = "Cam";
+		GameObject cam = Ob("cam");
+		cam.tag = "Cam";
+		cam.SetActive(false);
 		next.SetActive(false);
 		ButtonController b = Button(ButtonController.State.EndGame, Ob("close"), Ob("open"), next);
 		b.gameObject.AddComponent<SpriteRenderer>();
@@ -87,7 +89,7 @@ public class PanelTests : Scene
 		Run(1.9f);
 		Assert.False(next.activeSelf);
 		Run(0.2f);
-		Assert.True(next.activeSelf);
+		Assert.True(next.activeSelf && cam.activeSelf);
 		Assert.Equal(-0.94f, banh.transform.position.y, 3);
 	}
 }

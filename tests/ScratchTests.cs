@@ -52,6 +52,9 @@ public class ScratchTests : Scene
 		EraseController e = Scratch(Tex(100, 100, Color.white), cover);
 		e.canFill = true;
 		Host.Press(0);
+		PointAt(0, 0);
+		Host.Frame(0.02f);
+		Assert.Equal(Color.white, Pixel(e, 6, 6));
 		Sweep();
 		Assert.True(e.obNext.activeSelf);
 		Assert.Equal(cover.GetPixel(5, 5), Pixel(e, 5, 5));
