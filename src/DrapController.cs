@@ -24,8 +24,8 @@ public class DrapController : MonoBehaviour {
 	/// Static, so every instance shares one count; ShowTrigger resets it only on the third hit.
 	/// </summary>
 	public static int coutTrigger;
-	private bool checkTringger;
-	private GameObject obTringger;
+	private bool checkTrigger;
+	private GameObject obTrigger;
 	private bool checkDrap;
 	private Vector3 savePos;
 	private int demClick;
@@ -88,7 +88,7 @@ public class DrapController : MonoBehaviour {
 	{
 		// Once placed by Coinage or ChangePos, release must not snap the item back or re-enable
 		// its colliders.
-		if (checkTringger)
+		if (checkTrigger)
 			return;
 		if (drapChar) 
 		{
@@ -115,7 +115,7 @@ public class DrapController : MonoBehaviour {
 	{
 		if (other.gameObject.tag == checkTag)
 		{
-			obTringger = other.gameObject;
+			obTrigger = other.gameObject;
 			// Dispatches to ShowTrigger, Eat, Coinage, ChangePos or Dont by name, so mess must
 			// match one of those methods exactly.
 			gameObject.SendMessage(mess, SendMessageOptions.DontRequireReceiver);
@@ -125,7 +125,7 @@ public class DrapController : MonoBehaviour {
 	private void ShowTrigger()
 	{
 		obHelpTarget.SetActive(false);
-		Instantiate(effect, obTringger.transform.position, Quaternion.identity);
+		Instantiate(effect, obTrigger.transform.position, Quaternion.identity);
 		++coutTrigger;
 		source.Play ();
 		// Every third trigger across all instances returns this item home and tells the target to
@@ -135,7 +135,7 @@ public class DrapController : MonoBehaviour {
 			coutTrigger = 0;
 			checkDrap = false;
 			transform.position = savePos;
-			obTringger.GetComponent<UseImageControl>().Show(index);
+			obTrigger.GetComponent<UseImageControl>().Show(index);
 			box1.enabled = true;
 			box2.enabled = false;
 		}
@@ -216,8 +216,8 @@ public class DrapController : MonoBehaviour {
 	private void Eat()
 	{
 		checkDrap = false;
-		// Needs obTringger, which is set only by a prior checkTag trigger.
-		transform.position = obTringger.transform.position;
+		// Needs obTrigger, which is set only by a prior checkTag trigger.
+		transform.position = obTrigger.transform.position;
 		TweenParms parms = new TweenParms ().Prop ("localScale", Vector3.zero).Ease (EaseType.Linear);
 		HOTween.To (transform, 1f, parms);
 		source.Play ();
@@ -227,19 +227,19 @@ public class DrapController : MonoBehaviour {
 	private void Coinage()
 	{
 		checkDrap = false;
-		transform.position = obTringger.transform.position;
-		transform.localScale = obTringger.transform.localScale;
-		checkTringger = true;
+		transform.position = obTrigger.transform.position;
+		transform.localScale = obTrigger.transform.localScale;
+		checkTrigger = true;
 		box1.enabled = false;
 		box2.enabled = false;
 		if (effect != null) 
 		{
 			Instantiate(effect, transform.position, Quaternion.identity);
 		}
-		obTringger.GetComponent<UseSubGameobject>().ActiveP2P();
+		obTrigger.GetComponent<UseSubGameobject>().ActiveP2P();
 		// From the seventh placement on only the renderer is hidden, so the object stays active;
 		// earlier ones deactivate it.
-		if (obTringger.GetComponent<UseSubGameobject> ().cout >= 7)
+		if (obTrigger.GetComponent<UseSubGameobject> ().cout >= 7)
 		{
 			gameObject.renderer.enabled = false;
 		}
@@ -252,14 +252,14 @@ public class DrapController : MonoBehaviour {
 	private void ChangePos()
 	{
 		checkDrap = false;
-		transform.position = obTringger.transform.position;
-		transform.localScale = obTringger.transform.localScale;
-		if (obTringger.renderer != null) 
+		transform.position = obTrigger.transform.position;
+		transform.localScale = obTrigger.transform.localScale;
+		if (obTrigger.renderer != null) 
 		{
-			renderer.sortingOrder = obTringger.renderer.sortingOrder;
-			renderer.sortingLayerID = obTringger.renderer.sortingLayerID;
+			renderer.sortingOrder = obTrigger.renderer.sortingOrder;
+			renderer.sortingLayerID = obTrigger.renderer.sortingLayerID;
 		}
-		checkTringger = true;
+		checkTrigger = true;
 		box1.enabled = false;
 		box2.enabled = false;
 		// The first placement (demClick 0) hides the target hint and chains to obNext; the second

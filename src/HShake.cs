@@ -6,12 +6,12 @@ public class HShake : MonoBehaviour {
 	public GameObject obOff;
 	// Use this for initialization
 	void Start () {
-		var ease = new Holoville.HOTween.TweenParms();
-		ease.Prop("rotation", new Vector3(0f, 0f, 1080f), true);
+		var parms = new Holoville.HOTween.TweenParms();
+		parms.Prop("rotation", new Vector3(0f, 0f, 1080f), true);
 		for (int i = 0; i < list.Length; i++) {
 			// Each object shakes for five seconds, matching the Invoke delay below, so panels swap
 			// when shaking ends.
-			Holoville.HOTween.HOTween.Shake (list[i].gameObject.transform, 5f, ease, 50f, 5f);
+			Holoville.HOTween.HOTween.Shake (list[i].transform, 5f, parms, 50f, 5f);
 		}
         Invoke("Next", 5);
     }

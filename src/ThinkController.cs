@@ -24,8 +24,8 @@ public class ThinkController : MonoBehaviour {
 			gameObject.SetActive(false);
 				return;
 			}
-		TweenParms paradian = new TweenParms().Prop("localScale", Vector3.one).Ease(EaseType.EaseInOutQuint);
-		HOTween.To(transform, 1f, paradian).ApplyCallback(CallbackType.OnComplete, MakeThink);
+		TweenParms parms = new TweenParms().Prop("localScale", Vector3.one).Ease(EaseType.EaseInOutQuint);
+		HOTween.To(transform, 1f, parms).ApplyCallback(CallbackType.OnComplete, MakeThink);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -5,11 +5,11 @@ public class TimeCheck : MonoBehaviour {
     public Transform kim;
     public Image xanh;
     public float time;
-    private Vector3 tmp;
+    private Vector3 angles;
 
     void Start ()
     {
-        tmp = kim.eulerAngles;
+        angles = kim.eulerAngles;
     }
 
 	void Update ()
@@ -18,7 +18,7 @@ public class TimeCheck : MonoBehaviour {
         
         // The needle makes one full turn and the bar fills completely in `time` seconds.
         // fillAmount is clamped at 1, which triggers the timeout.
-        kim.rotation = Quaternion.Euler(0, 0, tmp.z -= Time.deltaTime*360/time);
+        kim.rotation = Quaternion.Euler(0, 0, angles.z -= Time.deltaTime*360/time);
         
         xanh.fillAmount += Time.deltaTime/time;
         if (xanh.fillAmount == 1) GameController.timeOut = true;

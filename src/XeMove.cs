@@ -33,17 +33,17 @@ public class XeMove : MonoBehaviour {
 				transform.rotation = Quaternion.Euler(new Vector3(0, transform.rotation.eulerAngles.y + 180, 0));
 			}
 		}
-		TweenParms paradian;
+		TweenParms parms;
 		// Only the final leg eases out; all earlier legs run at linear speed.
 		if (index == finish)
 		{
-			paradian = new TweenParms().Prop("position", points[index].transform.position).Ease(EaseType.EaseOutSine);
+			parms = new TweenParms().Prop("position", points[index].transform.position).Ease(EaseType.EaseOutSine);
 		}
 		else
 		{
-			paradian = new TweenParms().Prop("position", points[index].transform.position).Ease(EaseType.Linear);
+			parms = new TweenParms().Prop("position", points[index].transform.position).Ease(EaseType.Linear);
 		}
-		HOTween.To(transform, 1.3f, paradian).ApplyCallback(CallbackType.OnComplete, MoveTemp);
+		HOTween.To(transform, 1.3f, parms).ApplyCallback(CallbackType.OnComplete, MoveTemp);
 	}
 	void MoveTemp()
 	{

@@ -7,7 +7,7 @@ using UnityEngine;
 public class XmlImage : MonoBehaviour
 {
     public SpriteRenderer myXmlImage;
-    private TestConnect Testconnect;
+    private TestConnect testConnect;
     private LoadXmlImage loadXmlImage;
 
     public bool isFirst = false;
@@ -18,14 +18,14 @@ public class XmlImage : MonoBehaviour
         if (isFirst == true)
         {
             loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
-            Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+            testConnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
             // With no connection, or no sprite, or an empty or null store id, the image hides
             // itself instead of showing.
-            if (!Testconnect.InternetConnect() || !Testconnect.Connected)
+            if (!testConnect.InternetConnect() || !testConnect.Connected)
             {
                 this.gameObject.SetActive(false);
             }
-            if (Testconnect.Connected)
+            if (testConnect.Connected)
             {
                 if (loadXmlImage.mySprite == null || loadXmlImage.GooglePlayId == string.Empty || loadXmlImage.GooglePlayId == null)
                 {
@@ -40,12 +40,12 @@ public class XmlImage : MonoBehaviour
         else
         {
             loadXmlImage = GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>();
-            Testconnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
-            if (!Testconnect.InternetConnect() || !Testconnect.Connected)
+            testConnect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
+            if (!testConnect.InternetConnect() || !testConnect.Connected)
             {
                 this.gameObject.SetActive(false);
             }
-            if (Testconnect.Connected)
+            if (testConnect.Connected)
             {
                 if (loadXmlImage.mySpriteEnd == null || loadXmlImage.GooglePlayIdEnd == string.Empty || loadXmlImage.GooglePlayIdEnd == null)
                 {
