@@ -147,7 +147,6 @@ public abstract class CanEraseable : MonoBehaviour
             int width = (int)(maxX - minX);
             int height = (int)(maxY - minY);
 
-            float r2 = R * R;
             float r12 = (R + 1) * (R + 1);
             Color[] originCols = eraseTex.GetPixels(minX, minY, width, height);
             // Same array, not a copy: edits to newCols and originCols are one buffer unless

@@ -188,22 +188,21 @@ public class DrawnFinal : MonoBehaviour {
 				inReset = false;
 			}
 
-			float left = R;
+			float radius = R;
 
 			// Bounding box of the segment grown by R on each side and clamped to the texture, e.g.
 			// from (10,10) to (40,20) with R 30 gives x 0..70, y 0..50.
-			int minY = (int)Mathf.Clamp (Mathf.Min (from.y, to.y) - left, 0, eraseTex.height);
-			int minX = (int)Mathf.Clamp (Mathf.Min (from.x, to.x) - left, 0, eraseTex.width);
-			float maxY = Mathf.Clamp (Mathf.Max (from.y, to.y) + left, 0, eraseTex.height);
-			float maxX = Mathf.Clamp (Mathf.Max (from.x, to.x) + left, 0, eraseTex.width);
+			int minY = (int)Mathf.Clamp (Mathf.Min (from.y, to.y) - radius, 0, eraseTex.height);
+			int minX = (int)Mathf.Clamp (Mathf.Min (from.x, to.x) - radius, 0, eraseTex.width);
+			float maxY = Mathf.Clamp (Mathf.Max (from.y, to.y) + radius, 0, eraseTex.height);
+			float maxX = Mathf.Clamp (Mathf.Max (from.x, to.x) + radius, 0, eraseTex.width);
 
 			int distX = (int)(maxX - minX);
 			int distY = (int)(maxY - minY);
-			float sqrtR = R * R;
-			float dsqrtR = (R + 1) * (R + 1);
+			float r12 = (R + 1) * (R + 1);
 			if (mode == MODE.BIGCO) {
 				// BIGCO paints within 3R+1 of the line instead of R+1.
-				dsqrtR = (R * 3 + 1) * (R * 3 + 1);
+				r12 = (R * 3 + 1) * (R * 3 + 1);
 			}
 
 			Color[] erase = eraseTex.GetPixels (minX, minY, distX, distY, 0);
@@ -220,8 +219,8 @@ public class DrawnFinal : MonoBehaviour {
 					Vector2 pixluv2 = pixluv + new Vector2 (.5f, .5f);
 					// Squared distance from the pixel center to the nearest point on the stroke
 					// segment.
-					float dist3 = (pixluv2 - NearestPointStrict (from, to, pixluv2)).sqrMagnitude;
-					if (dist3 > dsqrtR)
+					float dist = (pixluv2 - NearestPointStrict (from, to, pixluv2)).sqrMagnitude;
+					if (dist > r12)
 						continue;
 					switch (mode) {
 					case MODE.TEXT:
@@ -238,8 +237,8 @@ public class DrawnFinal : MonoBehaviour {
 							// DEL sets the brushed area to near-transparent black; pixels where
 							// the falloff reaches 0 keep their color.
 							myApha = new Color (0, 0, 0, 0.02f);
-							dist3 = GaussFalloff (Mathf.Sqrt (dist3), R);
-							if (dist3 > 0) {
+							dist = GaussFalloff (Mathf.Sqrt (dist), R);
+							if (dist > 0) {
 							} else {
 								myApha = erase [j * distX + i];
 							}
@@ -251,11 +250,11 @@ public class DrawnFinal : MonoBehaviour {
 							myColor.a = 1;
 							myApha = myColor;
 							myApha.a = 1;
-							dist3 = GaussFalloff (Mathf.Sqrt (dist3), R);
-							if (dist3 > 0) {
+							dist = GaussFalloff (Mathf.Sqrt (dist), R);
+							if (dist > 0) {
 								if (ColorDes.Compare (erase [j * distX + i], myColor)) {
 								} else {
-									if (dist3 < .05) {
+									if (dist < .05) {
 										myApha = Color.yellow;
 									}
 								}
@@ -274,18 +273,18 @@ public class DrawnFinal : MonoBehaviour {
 							myColor.a = 1;
 							myApha = myColor;
 							myApha.a = 1;
-							dist3 = GaussFalloff (Mathf.Sqrt (dist3), R);
-							if (dist3 > 0) {
+							dist = GaussFalloff (Mathf.Sqrt (dist), R);
+							if (dist > 0) {
 								if (ColorDes.Compare (erase [j * distX + i], myColor)) {
 									myApha = ColorDes.ColorFaceUp (myApha);
 								} else {
-									if (dist3 < .8f) {
+									if (dist < .8f) {
 										myApha.r = myColor.r + .1f;
 										myApha.g = myColor.g + .1f;
 										myApha.b = myColor.b + .1f;
 										myApha.a = .8f;
 									}
-									if (dist3 < .3f) {
+									if (dist < .3f) {
 										myApha.r = myColor.r + .2f;
 										myApha.g = myColor.g + .2f;
 										myApha.b = myColor.b + .2f;
@@ -305,7 +304,7 @@ public class DrawnFinal : MonoBehaviour {
 						{
 							myApha = myColor;
 							myApha.a = 1;
-							dist3 = GaussFalloff (Mathf.Sqrt (dist3), R);
+							dist = GaussFalloff (Mathf.Sqrt (dist), R);
 							erase [j * distX + i] = myApha;
 							break;
 						}
